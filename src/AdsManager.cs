@@ -11,6 +11,7 @@ public class AdsManager : MonoBehaviour {
 	{
 		adsManager = this;
 		RequestInterstitial ();
+		RequestRewardBasedVideo ();
 	}
 	#region RequestInterstitial
 	public void RequestInterstitial ()

@@ -73,4 +73,18 @@ public class AdsManagerTests {
 		adsManager.HandleAdClosed (null, EventArgs.Empty);
 		Assert.Contains ("BannerView unexpected_platform at Top loaded", output.ToString ());
 	}
+
+	[Fact]
+	public void RewardVideoIsLoadedAtStartPlayedAndLoadedAgain ()
+	{
+		AdsManager adsManager = Start ();
+		Assert.True (adsManager.rewardBasedVideo.IsLoaded ());
+
+		adsManager.showRewardVideo ();
+		string printed = output.ToString ();
+		string played = printed.Substring (printed.IndexOf ("RewardBasedVideoAd unexpected_platform played"));
+		Assert.Contains ("is opened." + Environment.NewLine + "has started playing.", played);
+		Assert.Contains ("RewardBasedVideoAd unexpected_platform loaded", played);
+		Assert.True (adsManager.rewardBasedVideo.IsLoaded ());
+	}
 }
