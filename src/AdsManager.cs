@@ -7,6 +7,7 @@ public class AdsManager : MonoBehaviour {
 	public InterstitialAd interstitial;
 	public RewardBasedVideoAd rewardBasedVideo;
 	private BannerView adsBanner;
+	private bool adsBannerTop;
 	private void Awake ()
 	{
 		adsManager = this;
@@ -108,6 +109,8 @@ public class AdsManager : MonoBehaviour {
 		string adUnitId = "unexpected_platform";
 		#endif
 
+		destroyBanner ();
+		adsBannerTop = top;
 		if (top) {
 			adsBanner = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
 		} else {
@@ -144,6 +147,7 @@ public class AdsManager : MonoBehaviour {
 	{
 		if (adsBanner != null) {
 			adsBanner.Destroy ();
+			adsBanner = null;
 		}
 	}
 
@@ -171,7 +175,7 @@ public class AdsManager : MonoBehaviour {
 	public void HandleAdClosed (object sender, EventArgs args)
 	{
 		print ("Ads HandleAdClosed  Banner event received");
-		RequestAdsBanner (true);
+		RequestAdsBanner (adsBannerTop);
 	}
 	// Called when the ad click caused the user to leave the application.
 	public void HandleAdLeftApplication (object sender, EventArgs args)
@@ -198,19 +202,26 @@ public class AdsManager : MonoBehaviour {
 		AdRequest request = new AdRequest.Builder ().Build ();
 
 		// Called when an ad request failed to load.
+		this.rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
 		this.rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
 		// Called when an ad is shown.
+		this.rewardBasedVideo.OnAdOpening -= this.HandleRewardBasedVideoOpened;
 		this.rewardBasedVideo.OnAdOpening += this.HandleRewardBasedVideoOpened;
 		// Called when the ad starts to play.
+		this.rewardBasedVideo.OnAdStarted -= this.HandleRewardBasedVideoStarted;
 		this.rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStarted;
 		// Called when the user should be rewarded for watching a video.
+		this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
 		this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
 		// Called when the ad is closed.
+		this.rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
 		this.rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 		// Called when the ad click caused the user to leave the application.
+		this.rewardBasedVideo.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
 		this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;	
 		// Load the rewarded video ad with the request.
 		this.rewardBasedVideo.LoadAd (request, adUnitId);
+		this.rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
 		this.rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
 	}
 

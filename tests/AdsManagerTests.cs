@@ -70,8 +70,11 @@ public class AdsManagerTests {
 			+ "BannerView unexpected_platform at Bottom hidden" + Environment.NewLine
 			+ "BannerView unexpected_platform at Bottom destroyed", output.ToString ());
 
+		adsManager.RequestAdsBanner (false);
 		adsManager.HandleAdClosed (null, EventArgs.Empty);
-		Assert.Contains ("BannerView unexpected_platform at Top loaded", output.ToString ());
+		Assert.Contains ("Ads HandleAdClosed  Banner event received" + Environment.NewLine
+			+ "BannerView unexpected_platform at Bottom destroyed" + Environment.NewLine
+			+ "BannerView unexpected_platform at Bottom loaded", output.ToString ());
 	}
 
 	[Fact]
@@ -86,5 +89,9 @@ public class AdsManagerTests {
 		Assert.Contains ("is opened." + Environment.NewLine + "has started playing.", played);
 		Assert.Contains ("RewardBasedVideoAd unexpected_platform loaded", played);
 		Assert.True (adsManager.rewardBasedVideo.IsLoaded ());
+
+		adsManager.showRewardVideo ();
+		string again = output.ToString ().Substring (printed.Length);
+		Assert.Equal (played.Split ("is opened.").Length, again.Split ("is opened.").Length);
 	}
 }
