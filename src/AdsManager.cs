@@ -38,7 +38,7 @@ public class AdsManager : MonoBehaviour {
 
 	private AdRequest createAdRequest ()
 	{
-		AdRequest request = new AdRequest.Builder ()
+		return new AdRequest.Builder ()
 			.AddTestDevice ("SIMULATOR") // Simulator.
 			.AddKeyword ("game")
 			.SetGender (Gender.Male)
@@ -46,7 +46,6 @@ public class AdsManager : MonoBehaviour {
 			.TagForChildDirectedTreatment (false) //This game is not designed for kids
 			.AddExtra ("color_bg", "9B30FF") //Purple background for ads
 			.Build ();
-		return request;
 	}
 	#endregion
 
